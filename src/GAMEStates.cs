@@ -141,13 +141,18 @@ public class GAMEStates : MonoBehaviour
         }
     }
     /// <summary>
-    /// killedEnimies is static and outlives scene loads, so it has to be zeroed here before the
-    /// next level.
+    /// killedEnimies, the gun's counters, the shot flag and the heart shots are static and outlive
+    /// scene loads, so they have to be reset here before the next level.
     /// </summary>
     public void resetvalue()
     {
         ispauseActive = false;
         loading.SetActive(true);
         killedEnimies = 0;
+        Gun.Zooming = false;
+        Gun.j = 0;
+        Gun.k = 5;
+        FPSInputController.isShot = false;
+        AS_Bullet.heartshot = AS_Bullet.heartshot1 = AS_Bullet.heartshot2 = 0;
     }
 }
