@@ -67,7 +67,7 @@ public class LevelsScript1 : MonoBehaviour
 			Application.LoadLevel("Level 10");
 		}
 		if(hit.collider.name == "back"){
-			Application.LoadLevel("ManuScene");
+			Application.LoadLevel("MenuScene");
 		}
 		// This runs on every release over any collider, whether or not it matched a scene name.
 		transform.FindChild("bg").gameObject.SetActive(false);

@@ -1,3 +1,4 @@
+using ChartboostSDK;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +14,23 @@ public abstract class SceneTest
         (GAMEStates.killedEnimies, GAMEStates.ispauseActive) = (0, false);
         (Gun.Zooming, Gun.j, Gun.k, FPSInputController.isShot) = (false, 0, 5, false);
         (AS_Bullet.heartshot, AS_Bullet.heartshot1, AS_Bullet.heartshot2) = (0, 0, 0);
+        (Chartboost.cached, Chartboost.shown, Ads_Manager.requested, Ads_Manager.shown, AdController.loaded) = (false, 0, false, 0, false);
+    }
+
+    /// <summary>What the scripts print while the action runs.</summary>
+    protected static string Output(System.Action action)
+    {
+        var (before, output) = (System.Console.Out, new System.IO.StringWriter());
+        System.Console.SetOut(output);
+        try { action(); } finally { System.Console.SetOut(before); }
+        return output.ToString();
+    }
+
+    protected static void Press(Camera camera, GameObject button)
+    {
+        Input.mousePosition = camera.WorldToScreenPoint(button.transform.position);
+        Input.mouseDown = true;
+        Host.Step();
     }
 
     protected static GameObject Make(string name, float x = 0, float y = 0, float z = 0, Transform parent = null)
