@@ -44,9 +44,8 @@ public class ButtonsRaycasting:MonoBehaviour
 					print ("good");
 					bombb.GetComponent<bomb>().instantiatebomb();
 						
-						// One second after a bomb, this object's Animation plays idle and the
-						// animal's EnemyAI is disabled. At five seconds it plays walk and EnemyAI
-						// is enabled again.
+						// One second after a bomb, the animal plays idle and its EnemyAI is
+						// disabled. At five seconds it plays walk and EnemyAI is enabled again.
 						StartCoroutine("wait2sec");
 						StartCoroutine("wait");
 							i++;
@@ -114,7 +113,7 @@ public class ButtonsRaycasting:MonoBehaviour
 		yield return new WaitForSeconds(5f);
 		
 		print ("good");
-				GetComponent<Animation>().CrossFade(walk.name);
+				animal.GetComponent<Animation>().CrossFade(walk.name);
 				animal.GetComponent<EnemyAI>().enabled=true;
 	}
 	IEnumerator  wait2sec () {
@@ -123,7 +122,7 @@ public class ButtonsRaycasting:MonoBehaviour
 		yield return new WaitForSeconds(1f);
 		
 		print ("good");
-		GetComponent<Animation>().CrossFade(idle.name);
+		animal.GetComponent<Animation>().CrossFade(idle.name);
 		animal.GetComponent<EnemyAI>().enabled=false;
 	}
 	void ButtonSelector(string go, bool a)

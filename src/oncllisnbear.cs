@@ -31,11 +31,11 @@ public class oncllisnbear : MonoBehaviour {
 		{
 			print ("success");
 			num++;
-			// The second bullet hit disables bearAIL5 and counts a kill. No die clip plays on this
-			// path.
+			// The second bullet hit plays the die clip, disables bearAIL5 and counts a kill.
 			if(num>=2)
 			{
 				print ("killed");
+				GetComponent<Animation>().CrossFade(die.name);
 				GetComponent<bearAIL5>().enabled=false; 
 				GAMEStates.killedEnimies++;
 				num=0;
@@ -46,7 +46,7 @@ public class oncllisnbear : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		// ab limits the heart-shot death to once. Only that path plays the die clip.
+		// ab limits the heart-shot death to once.
 		if(ab==1)
 		{
 			if(AS_Bullet.heartshot>=1)

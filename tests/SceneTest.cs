@@ -52,6 +52,10 @@ public abstract class SceneTest
         return button;
     }
 
+    /// <summary>AddComponent for a script type chosen at run time, as a test's data names it.</summary>
+    protected static dynamic Add(GameObject owner, System.Type script) =>
+        typeof(GameObject).GetMethod("AddComponent").MakeGenericMethod(script).Invoke(owner, null);
+
     protected static AnimationClip Clip(string name) => new() { name = name };
 
     /// <summary>The HUD as a level joins it: GAMEStates with its panels and texts, one kill to finish.</summary>
