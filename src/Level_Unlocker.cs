@@ -40,7 +40,8 @@ public class Exampleclass2 : MonoBehaviour
 }
 
 /// <summary>
-/// Same as Exampleclass2, but root motion moves it toward +x.
+/// Same as Exampleclass2, mirrored: root motion moves it toward +x and a "bond" hit jumps it 150
+/// units back along -x.
 /// </summary>
 public class Exampleclass3 : MonoBehaviour
 {
@@ -52,7 +53,7 @@ public class Exampleclass3 : MonoBehaviour
         {
             if (hit.collider.tag == "bond")
             {
-                transform.position = new Vector3(transform.position.x + 150, transform.position.y, transform.position.z);
+                transform.position = new Vector3(transform.position.x - 150, transform.position.y, transform.position.z);
             }
 
             Debug.DrawLine(transform.position - new Vector3(0, -1, 0), hit.point, Color.red);

@@ -14,12 +14,12 @@ public class NewBehaviourScript1 : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Overwrites the stored default with the current scale, where camopos restores it instead.
+	/// Puts back the scale captured in Start, as camopos does.
 	/// </summary>
 	public void cahngescale()
 	{
 		
-		defscale=transform.localScale;
+		transform.localScale=defscale;
 	
 	
 	}
