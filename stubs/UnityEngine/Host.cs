@@ -89,9 +89,11 @@ namespace UnityEngine
 
         static void Send(string message)
         {
+            bool start = message == "Start";
             foreach (var script in Live().SelectMany(g => g.components.OfType<MonoBehaviour>()).ToList())
             {
-                if (!script || !script.enabled || !script.gameObject.activeInHierarchy || script.started != (message != "Start")) continue;
+                // Start goes once to each script not yet started; the rest go only to started ones.
+                if (!script || !script.enabled || !script.gameObject.activeInHierarchy || script.started == start) continue;
                 if (message == "OnAnimatorMove" && script.GetComponent<Animator>() == null) continue;
                 script.started = true;
                 Call(script, message);
