@@ -26,7 +26,7 @@ public class LevelsScript1 : MonoBehaviour
 	void Update () {
 		if(Input.GetKeyDown(KeyCode.Escape))
 		{
-			Application.LoadLevel("menuscene");
+			Application.LoadLevel("MenuScene");
 		}
 		// Unity mirrors the first touch into mouse input, so this one ray serves both touch and
 		// mouse.

@@ -128,12 +128,12 @@ namespace UnityEngine
         /// <summary>The host's build list: scene names by build index.</summary>
         public static readonly List<string> levels = new();
         /// <summary>What fills each scene when it loads, by name.</summary>
-        public static readonly Dictionary<string, Action> builders = new(StringComparer.OrdinalIgnoreCase);
+        public static readonly Dictionary<string, Action> builders = new();
         internal static int pending = -1;
         public static int loadedLevel;
         public static string loadedLevelName = "";
 
-        public static void LoadLevel(string name) => Load(name, levels.FindIndex(l => l.Equals(name, StringComparison.OrdinalIgnoreCase)));
+        public static void LoadLevel(string name) => Load(name, levels.IndexOf(name));
         public static void LoadLevel(int index) => Load(index, index < levels.Count ? index : -1);
 
         static void Load(object level, int index)
