@@ -17,8 +17,8 @@ public class playermov : MonoBehaviour {
 		ray=uicam.ScreenPointToRay(Input.mousePosition);
 				if(Physics.Raycast(ray,out hit))
 		{
-				// Needs a mouse press this frame and the first touch in the Moved phase together.
-				if((Input.GetMouseButtonDown(0)) && ( Input.touchCount>0))
+				// Needs the mouse button held and the first touch in the Moved phase together.
+				if((Input.GetMouseButton(0)) && ( Input.touchCount>0))
 				{
 				
 			if(Input.GetTouch(0).phase==TouchPhase.Moved)

@@ -28,8 +28,9 @@ public class MoverTests : SceneTest
         (player.uicam, player.speed) = (uicam, 5);
         void Drag(GameObject button)
         {
-            Input.touches = new[] { new Touch { phase = TouchPhase.Moved } };
-            Press(uicam, button);
+            (Input.touches, Input.mouseHeld) = (new[] { new Touch { phase = TouchPhase.Moved } }, true);
+            Input.mousePosition = uicam.WorldToScreenPoint(button.transform.position);
+            Host.Step();
         }
         Drag(left);
         Assert.Equal(-0.2f, player.transform.position.x, 3);

@@ -167,17 +167,18 @@ namespace UnityEngine
     public static class Input
     {
         public static Vector3 mousePosition;
-        public static bool mouseDown, mouseUp;
+        public static bool mouseDown, mouseHeld, mouseUp;
         public static KeyCode key;
         public static Touch[] touches = { };
 
         public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;
         public static bool GetMouseButtonUp(int button) => button == 0 && mouseUp;
+        public static bool GetMouseButton(int button) => button == 0 && (mouseDown || mouseHeld);
         public static bool GetKeyDown(KeyCode code) => code != KeyCode.None && code == key;
         public static int touchCount => touches.Length;
         public static Touch GetTouch(int index) => touches[index];
 
-        internal static void Clear() => (mouseDown, mouseUp, key, touches) = (false, false, KeyCode.None, new Touch[0]);
+        internal static void Clear() => (mouseDown, mouseHeld, mouseUp, key, touches) = (false, false, false, KeyCode.None, new Touch[0]);
     }
 
     public static class PlayerPrefs
