@@ -15,12 +15,13 @@ public class oncllisn1 : MonoBehaviour {
 	public int totalbamb;
 	public int i;
 	public int n;
+	// Set once this enemy dies, so the end of a bomb's pause leaves it down.
 	public bool isstop;
 	private Ray ray;
 	public int ab;
 	RaycastHit hit;
 	public Camera uicam;
-	public static int num;
+	public int num;
 	// Use this for initialization
 	void Start () {
 		isstop=false;
@@ -32,7 +33,7 @@ public class oncllisn1 : MonoBehaviour {
 			print("heartshot1");
 			GetComponent<Animation>().CrossFade(die.name);
 			GetComponent<EnemyAI>().enabled=false; 
-			
+			isstop=true;
 		}
 	}
 	void OnCollisionEnter(Collision col)
@@ -40,17 +41,15 @@ public class oncllisn1 : MonoBehaviour {
 		if(col.collider.tag=="Bullet")
 		{
 			print ("success");
-			// num is static, so hits on any oncllisn1 instance add to the same count. Each Start
-			// also zeroes it.
 			num++;
-			// Two hits kill. num resets to 0 afterwards, so a third hit counts as the first again.
-			if(num>=2)
+			// num counts the hits on this enemy: the second kills, later ones count past it.
+			if(num==2)
 			{
 				print (num);
 			GetComponent<Animation>().CrossFade(die.name);
 			GetComponent<EnemyAI>().enabled=false; 
 				GAMEStates.killedEnimies++;
-				num=0;
+				isstop=true;
 			}
 			
 		}
@@ -67,6 +66,7 @@ public class oncllisn1 : MonoBehaviour {
 				GetComponent<Animation>().CrossFade(die.name);
 				GetComponent<EnemyAI>().enabled=false; 
 				ab=2;
+				isstop=true;
 			}
 		}
 				ray=uicam.ScreenPointToRay(Input.mousePosition);
@@ -98,6 +98,7 @@ public class oncllisn1 : MonoBehaviour {
 	IEnumerator wait()
 	{
 			yield return new WaitForSeconds(5);
+		if(isstop) yield break;
 		print("good");
 		// The walk clip resumes along with EnemyAI, 5 s after the tap.
 		GetComponent<Animation>().CrossFade(walk.name);
@@ -106,6 +107,7 @@ public class oncllisn1 : MonoBehaviour {
 		  IEnumerator wait2sec()
 		{
 		yield return new WaitForSeconds(1);
+		if(isstop) yield break;
 		print("good");
 			GetComponent<Animation>().CrossFade(idle.name);
 		gameObject.GetComponent<EnemyAI>().enabled=false;   

@@ -12,15 +12,16 @@ public class oncllisn2 : MonoBehaviour {
 	public int totalbamb;
 	public int i;
 	public int n;
+	// Set once this enemy dies, so the end of a bomb's pause leaves it down.
 	public bool isstop;
 	private Ray ray;
 	public int ab;
 	RaycastHit hit;
 	public Camera uicam;
 	/// <summary>
-	/// Static: shared by every oncllisn2 instance and zeroed by each Start.
+	/// Bullet hits on this enemy.
 	/// </summary>
-	public static int num;
+	public int num;
 	// Use this for initialization
 	void Start () {
 		isstop=false;
@@ -31,7 +32,7 @@ public class oncllisn2 : MonoBehaviour {
 			print("heartshot1");
 			GetComponent<Animation>().CrossFade(die.name);
 			GetComponent<EnemyAI>().enabled=false; 
-			
+			isstop=true;
 		}
 	}
 	
@@ -41,14 +42,14 @@ public class oncllisn2 : MonoBehaviour {
 		{
 			print ("success");
 			num++;
-			// Two hits kill. num resets to 0 afterwards, so the next hit starts a new count.
-			if(num>=2)
+			// The second hit kills; later hits count past it.
+			if(num==2)
 			{
 				print (num);
 			GetComponent<Animation>().CrossFade(die.name);
 			GetComponent<EnemyAI>().enabled=false; 
 				GAMEStates.killedEnimies++;
-				num=0;
+				isstop=true;
 			}
 			
 		}
@@ -65,6 +66,7 @@ public class oncllisn2 : MonoBehaviour {
 				GetComponent<Animation>().CrossFade(die.name);
 				GetComponent<EnemyAI>().enabled=false; 
 				ab=2;
+				isstop=true;
 			}
 		}
 				ray=uicam.ScreenPointToRay(Input.mousePosition);
@@ -96,6 +98,7 @@ public class oncllisn2 : MonoBehaviour {
 	IEnumerator wait()
 	{
 			yield return new WaitForSeconds(5);
+		if(isstop) yield break;
 		print("good");
 		GetComponent<Animation>().CrossFade(walk.name);
 		gameObject.GetComponent<EnemyAI>().enabled=true;   
@@ -103,6 +106,7 @@ public class oncllisn2 : MonoBehaviour {
 		  IEnumerator wait2sec()
 		{
 		yield return new WaitForSeconds(1);
+		if(isstop) yield break;
 		print("good");
 			GetComponent<Animation>().CrossFade(idle.name);
 		gameObject.GetComponent<EnemyAI>().enabled=false;   

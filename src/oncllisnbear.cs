@@ -12,16 +12,16 @@ public class oncllisnbear : MonoBehaviour {
 	public int totalbamb;
 	public int i;
 	public int n;
+	// Set once this enemy dies, so the end of a bomb's pause leaves it down.
 	public bool isstop;
 	private Ray ray;
 	public int ab;
 	RaycastHit hit;
 	public Camera uicam;
-	public static int num;
+	public int num;
 	// Use this for initialization
 	void Start () {
 		isstop=false;
-		// num is static, shared across instances and zeroed by every Start.
 		num=0;
 		ab=1;
 	}
@@ -32,13 +32,13 @@ public class oncllisnbear : MonoBehaviour {
 			print ("success");
 			num++;
 			// The second bullet hit plays the die clip, disables bearAIL5 and counts a kill.
-			if(num>=2)
+			if(num==2)
 			{
 				print ("killed");
 				GetComponent<Animation>().CrossFade(die.name);
 				GetComponent<bearAIL5>().enabled=false; 
 				GAMEStates.killedEnimies++;
-				num=0;
+				isstop=true;
 			}
 			
 		}
@@ -55,6 +55,7 @@ public class oncllisnbear : MonoBehaviour {
 				GetComponent<Animation>().CrossFade(die.name);
 				GetComponent<bearAIL5>().enabled=false;
 				ab=2;
+				isstop=true;
 			}
 		}
 				ray=uicam.ScreenPointToRay(Input.mousePosition);
@@ -86,6 +87,7 @@ public class oncllisnbear : MonoBehaviour {
 	IEnumerator wait()
 	{
 			yield return new WaitForSeconds(5);
+		if(isstop) yield break;
 		print("good");
 		GetComponent<Animation>().CrossFade(walk.name);
 		gameObject.GetComponent<bearAIL5>().enabled=true;   
@@ -93,6 +95,7 @@ public class oncllisnbear : MonoBehaviour {
 		  IEnumerator wait2sec()
 		{
 		yield return new WaitForSeconds(1);
+		if(isstop) yield break;
 		print("good");
 			GetComponent<Animation>().CrossFade(idle.name);
 		gameObject.GetComponent<bearAIL5>().enabled=false;   

@@ -32,10 +32,10 @@ public class HuntTests : SceneTest
         return ai;
     }
 
-    /// <summary>A bullet flying from the origin along +z at 50 units/s.</summary>
-    static GameObject Shot()
+    /// <summary>A bullet flying from x on the x axis along +z at 50 units/s.</summary>
+    static GameObject Shot(float x = 0)
     {
-        var bullet = Make("Bullet");
+        var bullet = Make("Bullet", x);
         bullet.tag = "Bullet";
         bullet.transform.localScale = Vector3.one * 0.2f;
         bullet.AddComponent<BoxCollider>();
@@ -204,13 +204,20 @@ public class HuntTests : SceneTest
         Assert.True(states.failed.activeSelf);
     }
 
-    [Fact]
-    public void TwoBulletHitsKillTheAnimalAndCompleteTheLevel()
+    [Theory]
+    [InlineData(typeof(oncllisn1))]
+    [InlineData(typeof(oncllisn2))]
+    public void TwoBulletHitsOnOneAnimalKillItAndCompleteTheLevel(Type script)
     {
         var states = Hud();
-        var deer = Deer(10);
-        var kill = deer.gameObject.AddComponent<oncllisn1>();
-        (kill.die, kill.uicam) = (Clip("die"), Camera());
+        var (deer, other) = (Deer(10), Deer(10, 10));
+        foreach (var animal in new[] { deer, other })
+        {
+            var kill = Add(animal.gameObject, script);
+            (kill.die, kill.uicam) = (Clip("die"), Camera());
+        }
+        Shot(10);
+        Host.Run(0.5f);
         Shot();
         Host.Run(0.5f);
         Assert.True(deer.enabled);
@@ -218,6 +225,7 @@ public class HuntTests : SceneTest
         Host.Run(0.5f);
         Assert.True(Playing(deer, "die"));
         Assert.False(deer.enabled || states.butttons.activeSelf);
+        Assert.True(other.enabled);
         Assert.Equal(1, GAMEStates.killedEnimies);
     }
 
@@ -264,7 +272,9 @@ public class HuntTests : SceneTest
             (kill.die, kill.uicam) = (Clip("die"), uicam);
             return kill;
         }
-        var bear = Hunted(0);
+        var (bear, shotThroughTheHeart) = (Hunted(0), Hunted(10));
+        Shot(10);
+        Host.Run(0.5f);
         Shot();
         Host.Run(0.5f);
         Assert.True(bear.GetComponent<bearAIL5>().enabled);
@@ -274,7 +284,6 @@ public class HuntTests : SceneTest
         Assert.False(bear.GetComponent<bearAIL5>().enabled);
         Assert.Equal(1, GAMEStates.killedEnimies);
 
-        var shotThroughTheHeart = Hunted(10);
         AS_Bullet.heartshot = 1;
         Host.Step();
         Assert.True(Playing(shotThroughTheHeart, "die"));
@@ -287,7 +296,7 @@ public class HuntTests : SceneTest
     [InlineData(typeof(oncllisn2))]
     [InlineData(typeof(oncllisnbear))]
     [InlineData(typeof(ButtonsRaycasting))]
-    public void BombReleaseDropsABombAndStunsTheAnimalFromOneToFiveSeconds(Type script)
+    public void BombReleaseDropsABombAndStunsTheAnimalFromOneToFiveSecondsUnlessItDies(Type script)
     {
         var uicam = Camera();
         var release = Button("BombRelease", 0, 0);
@@ -306,8 +315,12 @@ public class HuntTests : SceneTest
         Host.Run(1);
         Assert.True(Playing(ai, "idle"));
         Assert.False(ai.enabled);
+        // Where the script kills by a heart shot, a death during the stun keeps the animal down.
+        var dies = script != typeof(oncllisn) && script != typeof(ButtonsRaycasting);
+        if (dies) bombs.die = Clip("die");
+        (AS_Bullet.heartshot, AS_Bullet.heartshot1, AS_Bullet.heartshot2) = (1, 1, 1);
         Host.Run(4);
-        Assert.True(ai.enabled);
+        Assert.Equal(!dies, ai.enabled);
         Host.Tap(uicam, release);
         Assert.Equal(1, (int)bombs.i);
     }
