@@ -27,13 +27,14 @@ public class GAMEStates : MonoBehaviour
     void Update()
     {
         // counter1 at zero means no end screen is pending; once set to 1 it counts frames, so the
-        // screen appears about 79 frames later.
+        // screen appears about 79 frames later. Then -1 keeps isfailed and isfinish from starting
+        // it again.
         if(counter1 > 0)
         {
             counter1++;
             if(counter1 == 80)
             {
-                counter1 = 0;
+                counter1 = -1;
                 ispauseActive = true;
                 if (isfail)
                 {
