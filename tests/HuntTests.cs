@@ -210,11 +210,11 @@ public class HuntTests : SceneTest
     public void TwoBulletHitsOnOneAnimalKillItAndCompleteTheLevel(Type script)
     {
         var states = Hud();
-        var (deer, other) = (Deer(10), Deer(10, 10));
+        var (uicam, deer, other) = (Camera(), Deer(10), Deer(10, 10));
         foreach (var animal in new[] { deer, other })
         {
             var kill = Add(animal.gameObject, script);
-            (kill.die, kill.uicam) = (Clip("die"), Camera());
+            (kill.die, kill.uicam) = (Clip("die"), uicam);
         }
         Shot(10);
         Host.Run(0.5f);
@@ -315,13 +315,18 @@ public class HuntTests : SceneTest
         Host.Run(1);
         Assert.True(Playing(ai, "idle"));
         Assert.False(ai.enabled);
-        // Where the script kills by a heart shot, a death during the stun keeps the animal down.
-        var dies = script != typeof(oncllisn) && script != typeof(ButtonsRaycasting);
-        if (dies) bombs.die = Clip("die");
-        (AS_Bullet.heartshot, AS_Bullet.heartshot1, AS_Bullet.heartshot2) = (1, 1, 1);
         Host.Run(4);
-        Assert.Equal(!dies, ai.enabled);
+        Assert.True(ai.enabled);
         Host.Tap(uicam, release);
         Assert.Equal(1, (int)bombs.i);
+
+        // Where the script kills by a heart shot, a death during another stun keeps the animal down.
+        if (script == typeof(oncllisn) || script == typeof(ButtonsRaycasting)) return;
+        (bombs.totalbamb, bombs.die) = (2, Clip("die"));
+        Host.Tap(uicam, release);
+        (AS_Bullet.heartshot, AS_Bullet.heartshot1, AS_Bullet.heartshot2) = (1, 1, 1);
+        Host.Run(5);
+        Assert.True(Playing(ai, "die"));
+        Assert.False(ai.enabled);
     }
 }
