@@ -51,7 +51,7 @@ public int maxdistance;
 			if (Vector3.Distance(target2.position, myTransform.position) > maxdistance)
 			{
 				
-				myTransform.position += myTransform.forward*1f*Time.deltaTime;
+				myTransform.position += myTransform.forward*Time.deltaTime;
 				GetComponent<Animation>().CrossFade(walk.name);
 			}
 			else

@@ -7,7 +7,7 @@ public class ExampleClass : MonoBehaviour
 	private RaycastHit hit;
 	void Update ()
 	{
-		transform.Translate(new Vector3(0, 0, 1 * 5f) * Time.deltaTime);
+		transform.Translate(new Vector3(0, 0, 5f) * Time.deltaTime);
 		Vector3 fwd = transform.TransformDirection(Vector3.forward);
 		// The ray starts 1 unit above the object and reaches 3 units forward. Hitting "bond" turns
 		// it 180° about y.

@@ -14,7 +14,7 @@ public class instantiate : MonoBehaviour {
 		if (num<100 && Time.time > nextFire )
 		{
 			nextFire = Time.time + nextenemyinsdelay;
-			 GameObject b=Instantiate(enemyins, transform.position, transform.rotation) as GameObject;
+			 Instantiate(enemyins, transform.position, transform.rotation);
 			num++;
 		}
 		
