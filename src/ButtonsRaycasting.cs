@@ -125,18 +125,18 @@ public class ButtonsRaycasting:MonoBehaviour
 		animal.GetComponent<Animation>().CrossFade(idle.name);
 		animal.GetComponent<EnemyAI>().enabled=false;
 	}
-	void ButtonSelector(string go, bool a)
+	void ButtonSelector(string buttonName, bool pressed)
 	{
 		// The named object must exist. Only its SpriteRenderer may be missing.
-		SpriteRenderer cekGO = GameObject.Find( go).GetComponent<SpriteRenderer>();
-		if(cekGO != null)
+		SpriteRenderer r = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
+		if(r != null)
 		{
-			if(a)
+			if(pressed)
 			{
-				cekGO.color=Color.gray;
+				r.color=Color.gray;
 			}else
 			{
-				cekGO.color=Color.white;
+				r.color=Color.white;
 				
 			}
 			

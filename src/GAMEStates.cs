@@ -89,9 +89,9 @@ public class GAMEStates : MonoBehaviour
         killedenemiestext.text = killedEnimies.ToString();
     }
 
-    public void ispause(bool a)
+    public void ispause(bool paused)
     {
-        if (a)
+        if (paused)
         {
             butttons.SetActive(false);
             buttonsss.SetActive(false);

@@ -81,12 +81,12 @@ public class LevelsScript1 : MonoBehaviour
 	}
 		
 	/// <summary>
-	/// Tints the first active object with this name: gray while pressed (a true), white on release.
+	/// Tints the first active object with this name: gray while pressed, white on release.
 	/// </summary>
-	void ButtonSelector(string go , bool a)
+	void ButtonSelector(string buttonName, bool pressed)
 	{
-	SpriteRenderer r = GameObject.Find(go).GetComponent<SpriteRenderer>();
-	if(a)
+	SpriteRenderer r = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
+	if(pressed)
 	{
  	r.color = Color.gray;
 	}else{

@@ -42,13 +42,13 @@ public class ManuSceneScript : MonoBehaviour {
 		}
 	}
 	
-	void ButtonSelector(string go , bool a)
+	void ButtonSelector(string buttonName, bool pressed)
 	{
-		SpriteRenderer r = GameObject.Find(go).GetComponent<SpriteRenderer>();
+		SpriteRenderer r = GameObject.Find(buttonName).GetComponent<SpriteRenderer>();
 		// Colliders without a SpriteRenderer are skipped.
 		if(r!=null)
 		{
-			if(a)
+			if(pressed)
 			{
 	 			r.color = Color.gray;
 			}else{
