@@ -16,25 +16,25 @@ public class GAMEStates : MonoBehaviour
     bool iscom;
     public TextMesh totalenenmykilltext;
     public TextMesh killedenemiestext;
-    int counter1;
+    int endScreenCounter;
     // Use this for initialization
     void Start()
     {
-        counter1 = 0;
+        endScreenCounter = 0;
     }
 
     // Update is called once per frame
     void Update()
     {
-        // counter1 at zero means no end screen is pending; once set to 1 it counts frames, so the
-        // screen appears about 79 frames later. Then -1 keeps isfailed and isfinish from starting
-        // it again.
-        if(counter1 > 0)
+        // endScreenCounter at zero means no end screen is pending; once set to 1 it counts frames,
+        // so the screen appears about 79 frames later. Then -1 keeps isfailed and isfinish from
+        // starting it again.
+        if(endScreenCounter > 0)
         {
-            counter1++;
-            if(counter1 == 80)
+            endScreenCounter++;
+            if(endScreenCounter == 80)
             {
-                counter1 = -1;
+                endScreenCounter = -1;
                 ispauseActive = true;
                 if (isfail)
                 {
@@ -46,8 +46,8 @@ public class GAMEStates : MonoBehaviour
                 }
             }
         }
-        // This runs every frame once the kill target is met, but isfinish acts only while counter1
-        // is zero.
+        // This runs every frame once the kill target is met, but isfinish acts only while
+        // endScreenCounter is zero.
         if(tootalenemykill <= killedEnimies)
         {
             isfinish();
@@ -111,18 +111,18 @@ public class GAMEStates : MonoBehaviour
     {
         // The counter guard keeps a second call from restarting the delay or setting both
         // outcomes.
-        if (counter1 == 0)
+        if (endScreenCounter == 0)
         {
             butttons.SetActive(false);
             buttonsss.SetActive(false);
             Gun.Zooming = false;
-            counter1 = 1;
+            endScreenCounter = 1;
             isfail = true;
         }
     }
     public void isfinish()
     {
-        if (counter1 == 0)
+        if (endScreenCounter == 0)
         {
             if (Application.loadedLevelName != "Level20")
             {
@@ -134,7 +134,7 @@ public class GAMEStates : MonoBehaviour
                 }
             }
 
-            counter1 = 1;
+            endScreenCounter = 1;
             iscom = true;
             butttons.SetActive(false);
             buttonsss.SetActive(false);
