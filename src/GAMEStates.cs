@@ -151,8 +151,8 @@ public class GAMEStates : MonoBehaviour
         loading.SetActive(true);
         killedEnimies = 0;
         Gun.Zooming = false;
-        Gun.j = 0;
-        Gun.k = 5;
+        Gun.shotsFired = 0;
+        Gun.roundsLeft = 5;
         FPSInputController.isShot = false;
         AS_Bullet.heartshot = AS_Bullet.heartshot1 = AS_Bullet.heartshot2 = 0;
     }

@@ -6,9 +6,9 @@ using UnityEngine;
 /// </summary>
 public class Gun : MonoBehaviour {
 	public static bool Zooming;
-	// j counts shots since the last reload and k the rounds left in the magazine of 5.
-	public static int j;
-	public static int k=5;
+	// Shots since the last reload, and rounds left in the magazine of 5.
+	public static int shotsFired;
+	public static int roundsLeft=5;
 	public Rigidbody bullet;
 	public float speed=50;
 	public Camera cam;
@@ -29,8 +29,8 @@ public class Gun : MonoBehaviour {
 		}
 		Rigidbody b=Instantiate(bullet, transform.position, transform.rotation) as Rigidbody;
 		b.velocity= transform.TransformDirection(Vector3.forward*speed);
-		j++;
-		k--;
+		shotsFired++;
+		roundsLeft--;
 		FPSInputController.isShot=true;
 	}
 	public void Zoom()

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections;
 
 /// <summary>
-/// Gun controls. Disables Gun once Gun.j reaches 5, re-enables it on Reload and runs the thermal
-/// view once.
+/// Gun controls. Disables Gun once Gun.shotsFired reaches 5, re-enables it on Reload and runs the
+/// thermal view once.
 /// </summary>
 public class gunc : MonoBehaviour {
 	GunHanddle gunHanddle ;
@@ -29,12 +29,12 @@ public class gunc : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// Both counters are zeroed here, so this check fires once per time the limit is reached.
-		if(Gun.j >= 5)
+		if(Gun.shotsFired >= 5)
 		{
 			GetComponent<Gun>().enabled=false;
 		print("ok");
-			Gun.j=0;
-			Gun.k=0;
+			Gun.shotsFired=0;
+			Gun.roundsLeft=0;
 		}
 		ray=uicam.ScreenPointToRay(Input.mousePosition);
 		if(Physics.Raycast(ray,out hit))
@@ -48,9 +48,9 @@ public class gunc : MonoBehaviour {
 				print ("kk");
 				GetComponent<Gun>().enabled=true;
 				isreload=true;
-				Gun.j=0;
-				// Reload sets j to 0 and k to 5 along with re-enabling Gun.
-				Gun.k=5;
+				Gun.shotsFired=0;
+				// Reload sets shotsFired to 0 and roundsLeft to 5 along with re-enabling Gun.
+				Gun.roundsLeft=5;
 				
 			}
 			if(hit.collider.name=="zoom")

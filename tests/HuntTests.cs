@@ -69,16 +69,16 @@ public class HuntTests : SceneTest
         var bullet = GameObject.Find("Bullet(Clone)");
         Host.Step();
         Assert.Equal(("Bullet", 1f), (bullet.tag, MathF.Round(bullet.transform.position.z, 3)));
-        Assert.Equal((1, 4, true), (Gun.j, Gun.k, FPSInputController.isShot));
+        Assert.Equal((1, 4, true), (Gun.shotsFired, Gun.roundsLeft, FPSInputController.isShot));
 
         for (int n = 0; n < 4; n++) weapon.fire();
         Host.Step();
         weapon.fire();
         Assert.False(handdle.Guns[0].enabled);
-        Assert.Equal(0, Gun.j);
+        Assert.Equal(0, Gun.shotsFired);
         Press(uicam, reload);
         Assert.True(handdle.Guns[0].enabled);
-        Assert.Equal((0, 5), (Gun.j, Gun.k));
+        Assert.Equal((0, 5), (Gun.shotsFired, Gun.roundsLeft));
 
         var view = handdle.Guns[0].cam;
         weapon.zoom();

@@ -136,11 +136,11 @@ public class LevelTests : SceneTest
     {
         Level(2, 5);
         var before = states;
-        (FPSInputController.isShot, AS_Bullet.heartshot, Gun.j) = (true, 1, 3);
+        (FPSInputController.isShot, AS_Bullet.heartshot, Gun.shotsFired) = (true, 1, 3);
         Tap("pause");
         Tap("restart");
         Assert.True(before.loading.activeSelf);
-        Assert.Equal((0, false, 0, 0), (GAMEStates.killedEnimies, FPSInputController.isShot, AS_Bullet.heartshot, Gun.j));
+        Assert.Equal((0, false, 0, 0), (GAMEStates.killedEnimies, FPSInputController.isShot, AS_Bullet.heartshot, Gun.shotsFired));
         Host.Step();
         Assert.NotSame(before, states);
         Assert.Equal("Level1", Application.loadedLevelName);

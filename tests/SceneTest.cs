@@ -12,7 +12,7 @@ public abstract class SceneTest
     {
         Host.Reset();
         (GAMEStates.killedEnimies, GAMEStates.ispauseActive) = (0, false);
-        (Gun.Zooming, Gun.j, Gun.k, FPSInputController.isShot) = (false, 0, 5, false);
+        (Gun.Zooming, Gun.shotsFired, Gun.roundsLeft, FPSInputController.isShot) = (false, 0, 5, false);
         (AS_Bullet.heartshot, AS_Bullet.heartshot1, AS_Bullet.heartshot2) = (0, 0, 0);
         (Chartboost.cached, Chartboost.shown, Ads_Manager.requested, Ads_Manager.shown, AdController.loaded) = (false, 0, false, 0, false);
     }
